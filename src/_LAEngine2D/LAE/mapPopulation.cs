@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace LAEngine
+{
+    public unsafe sealed class LevelGrid : IEnumerable<levelGridRecord>
+    {
+		private readonly levelGridRecord[] NullBasedArray;
+    	
+    	public LevelGrid() 
+    	{
+    		this.NullBasedArray = new levelGridRecord[27]; 
+    		for (int i = 0; i < 27; i++)
+    			this.NullBasedArray[i].InitializeRecord();
+    	}
+    	public unsafe LevelGrid Clone()
+    	{
+    		LevelGrid c_clone = new LevelGrid();
+            Array.Copy(NullBasedArray, c_clone.NullBasedArray, 27); //-V3106
+            return c_clone;
+    	}
+    	internal unsafe levelGridRecord* get_val(int param)
+    	{
+    		fixed (levelGridRecord* p = &NullBasedArray[param-0])
+    			return p;
+    	}
+    	internal void set_val(int left, levelGridRecord right)
+        {
+            this.NullBasedArray[left-0] = right;
+        }
+    	public IEnumerator GetEnumerator()
+        {
+            return ((IEnumerable)NullBasedArray).GetEnumerator();
+        }
+        IEnumerator<levelGridRecord> IEnumerable<levelGridRecord>.GetEnumerator()
+        {
+            return ((IEnumerable<levelGridRecord>)NullBasedArray).GetEnumerator();
+        }
+		public static bool op_Equality(LevelGrid a, LevelGrid b)
+		{
+			for(int i = 0; i < 27; i++)
+				if(a.NullBasedArray[i] != b.NullBasedArray[i]) return false;
+			return true;
+		}
+        public static bool op_Inequality(LevelGrid a, LevelGrid b)
+        {
+            for (int i = 0; i < 27; i++)
+                if (a.NullBasedArray[i] != b.NullBasedArray[i]) return true;
+            return false;
+        }
+    }
+}
