@@ -39,6 +39,7 @@ namespace LAEngine
             ProcessTimer.Stop();
             Stoptimer = false;                                                      //Выключаем остановку времени
             PlayerStep = false;
+            selectedEnemy = null;                                                   //Выбор врага не переходит в следующий бой
 
             LAGD.Grid[LAGD.Player.GetY].NullBasedArray[LAGD.Player.GetX].GridObject.Destroy();  //Очищаем обьект с поля
             LAGD.Grid[LAGD.Player.GetY].NullBasedArray[LAGD.Player.GetX].GridObject.objType = "";
@@ -46,8 +47,7 @@ namespace LAEngine
             Timer t = null;
             t = new Timer(1000, () =>                                               //Спустя 1 секунду
             {
-                LAEngine.ChangeLevel(LAGD.CurrentLevel);                            //Меняем уровень на текущий
-                t.Stop();
+                new BattleFinisher { Outcome = new BattleResult(Res), EndTimer = t }.EndBattle();    //Завершаем бой (таймер останавливает он же)
             });
             t.Start();
         }
@@ -57,19 +57,8 @@ namespace LAEngine
         /// <param name="ActionList">Список объектов для атаковки</param>
         public static void ProcessAttack(List<IBattleEntity> ActionList)
         {
-            int t = 0;                                                                          //Переменная с временем на ожидания
-            ProcessTimer = new Timer(100, () =>                                                 //Таймер обработки атак
-            {
-                ActionList[t / 5].Attack(BattleProcessor.PlayerBattle);                         //Атаковать игрока
-                t += 5;                                                                         //Прибавляем время 5
-                if (t / 5 == ActionList.Count)                                                  //Если время равно кол-ву атаковавших
-                {
-                    Stoptimer = false;                                                          //Выключаем остановку времени
-                    LAEngine.SetTextTurn("НАСТУПАЕТ ХОД ИГРОКА", Colors.Lime);                  //Пишем статус битвы
-                    PlayerStep = true;                                                          //Ход игрока
-                    ProcessTimer.Stop();                                                        //Выключаем таймер       
-                }
-            });
+            var processor = new ActionProcessor { Actions = new ActionQueue(ActionList) };     //Очередь действий по порядку
+            ProcessTimer = new Timer(100, processor.ProcessNextAction);                         //Таймер обработки атак
             ProcessTimer.Start();
         }
         
@@ -126,7 +115,7 @@ namespace LAEngine
             CombatTimer = new Timer(250, () =>                  //Таймер боя на который в зависимости от показаний действует атака
             {
                 if (Stoptimer) return;           //Если идет остановка, не работаем
-                if (ListEnemy.Count == 0) EndBattle("Win");     //Если противников не осталось, игрок победил
+                if (ListEnemy.Count == 0) { EndBattle("Win"); return; }     //Если противников не осталось, игрок победил
                 var l = new List<IBattleEntity>();              //Список объектов для атаковки
                 foreach (var m in EnemyList)                    //Перебираем врагов
                     if (m.AddAction()) l.Add(m);                //Добавляем действие, если может атаковать в список

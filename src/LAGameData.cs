@@ -8,6 +8,16 @@ namespace LAEngine
         public bool CanUse;
         public IUseObject GridObject;
 
+        /// <summary>
+        /// Очищает клетку: проходима, не используется, без объекта
+        /// </summary>
+        public void InitializeRecord()
+        {
+            CantGet = false;
+            CanUse = false;
+            GridObject = null;
+        }
+
         public static bool operator ==(levelGridRecord a, levelGridRecord b)
         {
             return a.CantGet == b.CantGet && a.CanUse == b.CanUse

@@ -6,7 +6,7 @@ namespace LAEngine
 {
     public unsafe sealed class LevelGrid : IEnumerable<levelGridRecord>
     {
-		private readonly levelGridRecord[] NullBasedArray;
+		internal readonly levelGridRecord[] NullBasedArray;
     	
     	public LevelGrid() 
     	{

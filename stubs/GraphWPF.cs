@@ -1,0 +1,5 @@
+// Замена модуля GraphWPF из PascalABC.NET: выравнивание текста и дочерних объектов.
+namespace GraphWPF
+{
+    public enum Alignment { LeftTop, Center }
+}
