@@ -52,7 +52,6 @@ namespace WPFObjects
         internal TextBlock tb;                  //Текст поверх объекта
         internal Alignment textAlignment;
 
-        internal static void Do(Action a) { GraphWPFBase.GraphWPFBase.Invoke(a); }
         internal static T Get<T>(Func<T> f) { return GraphWPFBase.GraphWPFBase.Invoke(f); }
         internal static void Align(FrameworkElement e, Alignment a)
         {
@@ -76,37 +75,37 @@ namespace WPFObjects
         public virtual Color Color { get; set; }
         internal virtual Geometry GetInternalGeometry() { return new RectangleGeometry(WPFObjects.Rect(0, 0, Width, Height)); }
 
-        public string Text { get { return Get(() => tb.Text); } set { Do(() => tb.Text = value); } }
-        public double FontSize { get { return Get(() => tb.FontSize); } set { Do(() => tb.FontSize = value); } }
+        public string Text { get { return Get(() => tb.Text); } set { WPFObjects.Redraw(() => tb.Text = value); } }
+        public double FontSize { get { return Get(() => tb.FontSize); } set { WPFObjects.Redraw(() => tb.FontSize = value); } }
         public Color FontColor
         {
             get { return Get(() => (tb.Foreground as SolidColorBrush).Color); }
-            set { Do(() => tb.Foreground = WPFObjects.ColorBrush(value)); }
+            set { WPFObjects.Redraw(() => tb.Foreground = WPFObjects.ColorBrush(value)); }
         }
-        public string FontName { get { return Get(() => tb.FontFamily.Source); } set { Do(() => tb.FontFamily = new FontFamily(value)); } }
+        public string FontName { get { return Get(() => tb.FontFamily.Source); } set { WPFObjects.Redraw(() => tb.FontFamily = new FontFamily(value)); } }
         /// <summary>
         /// Текст в левом верхнем углу объекта или по центру
         /// </summary>
         public Alignment TextAlignment
         {
             get { return textAlignment; }
-            set { textAlignment = value; Do(() => Align(tb, value)); }
+            set { textAlignment = value; WPFObjects.Redraw(() => Align(tb, value)); }
         }
         public bool Visible
         {
             get { return Get(() => gr.Visibility == Visibility.Visible); }
-            set { Do(() => gr.Visibility = value ? Visibility.Visible : Visibility.Hidden); }
+            set { WPFObjects.Redraw(() => gr.Visibility = value ? Visibility.Visible : Visibility.Hidden); }
         }
         /// <summary>
         /// Убирает объект с холста (повторный вызов ничего не делает)
         /// </summary>
-        public void Destroy() { Do(() => (gr.Parent as Panel)?.Children.Remove(gr)); }
+        public void Destroy() { WPFObjects.Redraw(() => (gr.Parent as Panel)?.Children.Remove(gr)); }
         /// <summary>
         /// Кладёт другой объект внутрь этого с выравниванием a
         /// </summary>
         public void AddChild(ObjectWPF c, Alignment a)
         {
-            Do(() =>
+            WPFObjects.Redraw(() =>
             {
                 (c.gr.Parent as Panel)?.Children.Remove(c.gr);
                 Align(c.gr, a);
@@ -126,7 +125,7 @@ namespace WPFObjects
         }
         public void MoveTo(double x, double y)
         {
-            Do(() =>
+            WPFObjects.Redraw(() =>
             {
                 gr.BeginAnimation(Canvas.LeftProperty, null);
                 gr.BeginAnimation(Canvas.TopProperty, null);
@@ -140,14 +139,14 @@ namespace WPFObjects
         public void AnimMoveTo(double x, double y, double seconds)
         {
             if (seconds <= 0) { MoveTo(x, y); return; }
-            Do(() =>
+            WPFObjects.Redraw(() =>
             {
                 var d = new Duration(TimeSpan.FromSeconds(seconds));
                 gr.BeginAnimation(Canvas.LeftProperty, new DoubleAnimation(x, d));
                 gr.BeginAnimation(Canvas.TopProperty, new DoubleAnimation(y, d));
             });
         }
-        public void ToFront() { Do(() => Panel.SetZIndex(gr, int.MaxValue)); }
-        public void ToBack() { Do(() => Panel.SetZIndex(gr, int.MinValue)); }
+        public void ToFront() { WPFObjects.Redraw(() => Panel.SetZIndex(gr, int.MaxValue)); }
+        public void ToBack() { WPFObjects.Redraw(() => Panel.SetZIndex(gr, int.MinValue)); }
     }
 }
