@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Input;
+using System.Windows.Media;
 using WPFObjects;
 
 namespace LAEngine
@@ -17,7 +18,7 @@ namespace LAEngine
             GraphWPFBase.GraphWPFBase.InitWindow("Little Adventure");
             LAGD.backgroundPic = new PictureWPF(0, 0, "img\\main_menu.png");
             LAGD.TransPic = new TransitionPic();
-            LAGD.TransPic.ToFront();                                                //Экран перехода выше всех объектов, и новых тоже
+            CompositionTarget.Rendering += (s, e) => LAGD.TransPic.ToFront();      //Экран перехода выше всех объектов, и новых тоже
             LAEngine.DrawMainMenu();
             GraphWPFBase.GraphWPFBase.MainWindow.KeyDown += (s, e) => KeyDown(e.Key);
             GraphWPFBase.GraphWPFBase.Run();
