@@ -52,7 +52,6 @@ namespace WPFObjects
         internal TextBlock tb;                  //Текст поверх объекта
         internal Alignment textAlignment;
 
-        internal static T Get<T>(Func<T> f) { return GraphWPFBase.GraphWPFBase.Invoke(f); }
         internal static void Align(FrameworkElement e, Alignment a)
         {
             e.HorizontalAlignment = a == Alignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
@@ -75,14 +74,14 @@ namespace WPFObjects
         public virtual Color Color { get; set; }
         internal virtual Geometry GetInternalGeometry() { return new RectangleGeometry(WPFObjects.Rect(0, 0, Width, Height)); }
 
-        public string Text { get { return Get(() => tb.Text); } set { WPFObjects.Redraw(() => tb.Text = value); } }
-        public double FontSize { get { return Get(() => tb.FontSize); } set { WPFObjects.Redraw(() => tb.FontSize = value); } }
+        public string Text { get { return GraphWPFBase.GraphWPFBase.Invoke(() => tb.Text); } set { WPFObjects.Redraw(() => tb.Text = value); } }
+        public double FontSize { get { return GraphWPFBase.GraphWPFBase.Invoke(() => tb.FontSize); } set { WPFObjects.Redraw(() => tb.FontSize = value); } }
         public Color FontColor
         {
-            get { return Get(() => (tb.Foreground as SolidColorBrush).Color); }
+            get { return GraphWPFBase.GraphWPFBase.Invoke(() => (tb.Foreground as SolidColorBrush).Color); }
             set { WPFObjects.Redraw(() => tb.Foreground = WPFObjects.ColorBrush(value)); }
         }
-        public string FontName { get { return Get(() => tb.FontFamily.Source); } set { WPFObjects.Redraw(() => tb.FontFamily = new FontFamily(value)); } }
+        public string FontName { get { return GraphWPFBase.GraphWPFBase.Invoke(() => tb.FontFamily.Source); } set { WPFObjects.Redraw(() => tb.FontFamily = new FontFamily(value)); } }
         /// <summary>
         /// Текст в левом верхнем углу объекта или по центру
         /// </summary>
@@ -93,7 +92,7 @@ namespace WPFObjects
         }
         public bool Visible
         {
-            get { return Get(() => gr.Visibility == Visibility.Visible); }
+            get { return GraphWPFBase.GraphWPFBase.Invoke(() => gr.Visibility == Visibility.Visible); }
             set { WPFObjects.Redraw(() => gr.Visibility = value ? Visibility.Visible : Visibility.Hidden); }
         }
         /// <summary>
@@ -112,12 +111,12 @@ namespace WPFObjects
                 gr.Children.Add(c.gr);
             });
         }
-        public double Width { get { return Get(() => ob.Width); } }
-        public double Height { get { return Get(() => ob.Height); } }
+        public double Width { get { return GraphWPFBase.GraphWPFBase.Invoke(() => ob.Width); } }
+        public double Height { get { return GraphWPFBase.GraphWPFBase.Invoke(() => ob.Height); } }
         /// <summary>
         /// Левый верхний угол, во время анимации - текущее положение
         /// </summary>
-        public Point LeftTop { get { return Get(() => new Point(Canvas.GetLeft(gr), Canvas.GetTop(gr))); } }
+        public Point LeftTop { get { return GraphWPFBase.GraphWPFBase.Invoke(() => new Point(Canvas.GetLeft(gr), Canvas.GetTop(gr))); } }
         public Point Center
         {
             get { var p = LeftTop; return new Point(p.X + Width / 2, p.Y + Height / 2); }
