@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Input;
-using System.Windows.Media;
 using WPFObjects;
 
 namespace LAEngine
@@ -18,7 +17,7 @@ namespace LAEngine
             GraphWPFBase.GraphWPFBase.InitWindow("Little Adventure");
             LAGD.backgroundPic = new PictureWPF(0, 0, "img\\main_menu.png");
             LAGD.TransPic = new TransitionPic();
-            CompositionTarget.Rendering += (s, e) => LAGD.TransPic.ToFront();      //Экран перехода выше всех объектов, и новых тоже
+            LAGD.TransPic.ToFront();                                                //Экран перехода выше всех объектов, и новых тоже
             LAEngine.DrawMainMenu();
             GraphWPFBase.GraphWPFBase.MainWindow.KeyDown += (s, e) => KeyDown(e.Key);
             GraphWPFBase.GraphWPFBase.Run();
