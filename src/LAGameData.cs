@@ -21,7 +21,7 @@ namespace LAEngine
         public static bool operator ==(levelGridRecord a, levelGridRecord b)
         {
             return a.CantGet == b.CantGet && a.CanUse == b.CanUse
-                && (object)a.GridObject == (object)b.GridObject;
+                && a.GridObject == b.GridObject;
         }
 
         public static bool operator !=(levelGridRecord a, levelGridRecord b)
@@ -59,16 +59,16 @@ namespace LAEngine
         
         public static bool operator ==(levelGridArr a, levelGridArr b)
         {
-            for (var i = 0; i <= 15; i++)
-                if (a.NullBasedArray[i].Clone() != b.NullBasedArray[i].Clone())
+            for (var i = LowerIndex; i <= UpperIndex; i++)
+                if (a.NullBasedArray[i] != b.NullBasedArray[i])
                     return false;
             return true;
         }
         
         public static bool operator !=(levelGridArr a, levelGridArr b)
         {
-            for (var i = 0; i <= 15; i++)
-                if (a.NullBasedArray[i].Clone() != b.NullBasedArray[i].Clone())
+            for (var i = LowerIndex; i <= UpperIndex; i++)
+                if (a.NullBasedArray[i] != b.NullBasedArray[i])
                     return true;
             return false;
         }

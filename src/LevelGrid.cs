@@ -14,7 +14,7 @@ namespace LAEngine
     		for (int i = 0; i < 27; i++)
     			this.NullBasedArray[i].InitializeRecord();
     	}
-    	public unsafe LevelGrid Clone()
+    	public LevelGrid Clone()
     	{
     		LevelGrid c_clone = new LevelGrid();
             Array.Copy(NullBasedArray, c_clone.NullBasedArray, 27); //-V3106
@@ -22,12 +22,12 @@ namespace LAEngine
     	}
     	internal unsafe levelGridRecord* get_val(int param)
     	{
-    		fixed (levelGridRecord* p = &NullBasedArray[param-0])
+    		fixed (levelGridRecord* p = &NullBasedArray[param])
     			return p;
     	}
     	internal void set_val(int left, levelGridRecord right)
         {
-            this.NullBasedArray[left-0] = right;
+            this.NullBasedArray[left] = right;
         }
     	public IEnumerator GetEnumerator()
         {
@@ -37,13 +37,13 @@ namespace LAEngine
         {
             return ((IEnumerable<levelGridRecord>)NullBasedArray).GetEnumerator();
         }
-		public static bool op_Equality(LevelGrid a, LevelGrid b)
+		public static bool operator ==(LevelGrid a, LevelGrid b)
 		{
 			for(int i = 0; i < 27; i++)
 				if(a.NullBasedArray[i] != b.NullBasedArray[i]) return false;
 			return true;
 		}
-        public static bool op_Inequality(LevelGrid a, LevelGrid b)
+        public static bool operator !=(LevelGrid a, LevelGrid b)
         {
             for (int i = 0; i < 27; i++)
                 if (a.NullBasedArray[i] != b.NullBasedArray[i]) return true;
