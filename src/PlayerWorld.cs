@@ -52,18 +52,16 @@ namespace LAEngine
 
         public void Blocking(bool blocked)
         {
-            bool ok = true;                                                       //Для стабильного кода
             this.blocked = blocked;
             sprite.Visible = !blocked;
             if (!blocked) sprite.PlayAnim("rotatedown");
-            if ((LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject != null) && ok && (LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject.objType == "EnemyPoint")) LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject.ePointVisible = false;
+            if ((LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject != null) && (LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject.objType == "EnemyPoint")) LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject.ePointVisible = false;
         }
         /// <summary>
         /// Проверка и запуск <Use> кнопки (обычно это E)
         /// </summary>
         public void CheckGridUse()
         {
-            bool ok = true;                                                         //Для стабильного кода
             int _x = 0;                                                             //Значение по X
             int _y = 0;                                                             //Значение по Y
 
@@ -77,11 +75,11 @@ namespace LAEngine
                 useRect.Visible = LAGD.Grid[this.GetY].NullBasedArray[this.GetX].CanUse;                    //Установка видимости кнопки Use
                 return;                                                                                 //Если координаты за рамками, тогда пропускаем код изза возможной ошибки
             }
-            if ((LAGD.Grid[this.GetY + _y].NullBasedArray[this.GetX + _x].GridObject != null) && ok && (LAGD.Grid[this.GetY + _y].NullBasedArray[this.GetX + _x].GridObject.objType == "nextLevel")) return;   //Если это обьект переход на уровень, пропускаем
+            if ((LAGD.Grid[this.GetY + _y].NullBasedArray[this.GetX + _x].GridObject != null) && (LAGD.Grid[this.GetY + _y].NullBasedArray[this.GetX + _x].GridObject.objType == "nextLevel")) return;   //Если это обьект переход на уровень, пропускаем
             useRect.Visible = LAGD.Grid[this.GetY + _y].NullBasedArray[this.GetX + _x].CanUse;              //Установка видимости кнопки Use
             UseObject.CalculateEnemyPoint();                            //Проверка расстояния до точек битв
             IUseObject Obj = LAGD.Grid[LAGD.Player.GetY].NullBasedArray[LAGD.Player.GetX].GridObject;
-            if ((Obj != null) && ok && (Obj.objType == "EnemyPoint")) LAEngine.CombatField();
+            if ((Obj != null) && (Obj.objType == "EnemyPoint")) LAEngine.CombatField();
         }
         internal int ReadX()
         {
@@ -145,12 +143,10 @@ namespace LAEngine
         /// <param name="dir">Направление: left, right, up, down</param>
         public void MoveOn(int x, int y, string dir)
         {
-            bool ok = true;                 //Для стабильного кода и чистоты
-            bool wasWall = false;           //Если стена
             if (this.isUsing) return;       //Если используем сообщение, отключаем все движения
             this.dir = dir;                 //Устанавливаем направление игрока
-            if (moveTimer != null && ok && moveTimer.Enabled) return;   //Запрет на движение при нажатии, если он еще не дошел до конца
-            if (this.GetX + x < 0 || this.GetX + x > 26 || this.GetY + y < 0 || this.GetY + y > 15 || wasWall || LAGD.Grid[this.GetY + y].NullBasedArray[this.GetX + x].CantGet)    //Если у + у меньше 0 и у + у больше 15 
+            if (moveTimer != null && moveTimer.Enabled) return;   //Запрет на движение при нажатии, если он еще не дошел до конца
+            if (this.GetX + x < 0 || this.GetX + x > 26 || this.GetY + y < 0 || this.GetY + y > 15 || LAGD.Grid[this.GetY + y].NullBasedArray[this.GetX + x].CantGet)    //Если у + у меньше 0 и у + у больше 15 
             {//Если за переделами диапазонов x:[0;26] y:[0;15] || Стена
                 sprite.PlayAnim("rotate" + dir);                        //Поварачиваем игрока в данном направлении
             }
@@ -173,7 +169,6 @@ namespace LAEngine
         /// </summary>
         public void UseGrid()
         {
-            bool ok = true;     //Для стабильного кода
             int _x = 0;         //Значение по X
             int _y = 0;         //Значение по Y
 
@@ -182,7 +177,7 @@ namespace LAEngine
             else if (dir == "up") _y = -1;                                          //При взгляде на верх, добавляем -1 по Y   (СЕВЕРНОЕ НАПРАВЛЕНИЕ)
             else if (dir == "down") _y = 1;                                         //При взгляде на вниз, добавляем 1 по Y   (ЮЖНОЕ НАПРАВЛЕНИЕ)
             IUseObject obj = LAGD.Grid[this.GetY].NullBasedArray[this.GetX].GridObject;                    //Объект, который лежит на текущей позиции
-            if (obj != null && ok && obj.objType == "nextLevel")                                //Если есть объект и он переход на уровень
+            if (obj != null && obj.objType == "nextLevel")                                //Если есть объект и он переход на уровень
             {
                 LAEngine.ChangeLevel(obj.NextLevelName);                                       //Меняем текущий уровень на этой переходной точки
                 return;                                                                     //Пропускаем код
