@@ -40,7 +40,7 @@ namespace WPFObjects
 			{ GraphWPFBase.GraphWPFBase.Invoke(new RectangleInitHandler(InitOb2), x, y, w, h, c); }
 		public new RectangleWPF SetBorder([System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(1d)] double w, Color c) {
 			base.SetBorder(w, c);
-			return this as RectangleWPF;
+			return this;
 		}
 		public RectangleWPF(double x, double y, double w, double h, Color c, double borderWidth, Color borderColor)
 			{ GraphWPFBase.GraphWPFBase.Invoke(new RectangleBorderInitHandler(InitOb2), x, y, w, h, c); SetBorder(borderWidth, borderColor); }
@@ -53,21 +53,21 @@ namespace WPFObjects
 		public RectangleWPF(Point p, double w, double h, Color c, double borderWidth)
 			: this(p, w, h, c, borderWidth, Colors.Black) {  }
 		internal override System.Windows.Media.Geometry GetInternalGeometry()
-			{ return (Element() as System.Windows.Shapes.Shape).RenderedGeometry; }
+			{ return Element().RenderedGeometry; }
 	}
 	
 	public class PictureWPF : ObjectWPF
 	{
 		internal System.Windows.Media.Imaging.BitmapImage CreateBitmapImage(string fname)
-			{ var b = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(fname, System.UriKind.Relative)); return b; }
-		internal void Rest(double x, double y, double w, double h, System.Windows.Media.Imaging.BitmapImage b)
+			{ return new System.Windows.Media.Imaging.BitmapImage(new System.Uri(fname, System.UriKind.Relative)); }
+		internal void InitImage(double x, double y, double w, double h, System.Windows.Media.Imaging.BitmapImage b)
 			{ var i = new System.Windows.Controls.Image { Source = b, Width = w, Height = h }; InitOb(x, y, w, h, i, true, false); }
 		internal void InitOb2(double x, double y, string fname)
-			{ var b = CreateBitmapImage(fname); Rest(x, y, b.PixelWidth, b.PixelHeight, b); }
+			{ var b = CreateBitmapImage(fname); InitImage(x, y, b.PixelWidth, b.PixelHeight, b); }
 		public PictureWPF(double x, double y, string fname)
 			{ GraphWPFBase.GraphWPFBase.Invoke(new PictureInitHandler(InitOb2), x, y, fname); }
 		internal void InitOb3(double x, double y, double w, double h, string fname)
-			{ var b = CreateBitmapImage(fname); Rest(x, y, w, h, b); }
+			{ InitImage(x, y, w, h, CreateBitmapImage(fname)); }
 		public PictureWPF(double x, double y, double w, double h, string fname)
 			{ GraphWPFBase.GraphWPFBase.Invoke(new PictureSizedInitHandler(InitOb3), x, y, w, h, fname); }
 		public PictureWPF(Point p, string fname)
