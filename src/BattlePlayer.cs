@@ -41,7 +41,7 @@ namespace LAEngine
                 hp = 0;
             }
 
-            BattleProcessor.PlayerHPPanel.Text = PABCSystem.PABCSystem.si(string.Concat(hp, "/"), max_hp);
+            BattleProcessor.PlayerHPPanel.Text = hp + "/" + max_hp;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace LAEngine
             var Icon = new PictureWPF(0, 0, "img\\ui\\icon_hp.png");
             PlayerHPPanel.AddChild(Icon, Alignment.LeftTop);
             PlayerHPPanel = LAEngine.ApplyFontSettings(PlayerHPPanel) as PictureWPF;
-            PlayerHPPanel.Text = PABCSystem.PABCSystem.si(string.Concat(PlayerBattle.GetHP, "/"), PlayerBattle.GetMaxHP);
+            PlayerHPPanel.Text = PlayerBattle.GetHP + "/" + PlayerBattle.GetMaxHP;
             Icon = new PictureWPF(0, 0, "img\\ui\\icon_armor.png");
             PlayerArmorPanel.AddChild(Icon, Alignment.LeftTop);
             Icon = new PictureWPF(0, 0, "img\\ui\\icon_damage.png");

@@ -7,10 +7,6 @@ namespace PABCSystem
     {
         public static void Writeln(object o) { Console.WriteLine(o); }
         /// <summary>
-        /// Строка s, за которой следует число i
-        /// </summary>
-        public static string si(string s, int i) { return s + i; }
-        /// <summary>
         /// Подстрока как в Паскале: index считается от 1, не больше count символов, "" если ничего не попало
         /// </summary>
         public static string Copy(string s, int index, int count)
